@@ -5,7 +5,7 @@ using System.Reflection;
 namespace Velneto.RISr2.Datastore.WebReference
 {
     /// <summary>
-    /// Base of the typed tables: typed rows, typed indexer and typed arrays from Select.
+    /// Base of the typed tables: typed rows and indexer; GetRowType makes Select return typed row arrays.
     /// </summary>
     public abstract class TypedTable<TRow> : TypedTableBase<TRow> where TRow : DataRow
     {
@@ -26,11 +26,6 @@ namespace Velneto.RISr2.Datastore.WebReference
         public new TRow NewRow()
         {
             return (TRow)base.NewRow();
-        }
-
-        protected override DataRow[] NewRowArray(int size)
-        {
-            return new TRow[size];
         }
 
         protected override Type GetRowType()

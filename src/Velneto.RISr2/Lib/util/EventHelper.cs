@@ -1,0 +1,33 @@
+using System;
+using System.Reflection;
+
+namespace Velneto.RISr2.Lib.util
+{
+    public static class EventHelper
+    {
+        /// <summary>
+        /// Attaches the handler to the named event once: an earlier attachment of an equal delegate is removed first.
+        /// </summary>
+        public static void RegisterEvent(object target, string eventName, Delegate handler)
+        {
+            EventInfo eventInfo = GetEventInfo(target, eventName);
+            eventInfo.RemoveEventHandler(target, handler);
+            eventInfo.AddEventHandler(target, handler);
+        }
+
+        public static void UnRegisterEvent(object target, string eventName, Delegate handler)
+        {
+            GetEventInfo(target, eventName).RemoveEventHandler(target, handler);
+        }
+
+        private static EventInfo GetEventInfo(object target, string eventName)
+        {
+            EventInfo eventInfo = target.GetType().GetEvent(eventName);
+            if (eventInfo == null)
+            {
+                throw new ArgumentException(target.GetType().Name + " has no event " + eventName, "eventName");
+            }
+            return eventInfo;
+        }
+    }
+}
