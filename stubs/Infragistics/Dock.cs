@@ -1,6 +1,7 @@
 // Stand-in for Infragistics NetAdvantage for WinForms (UltraWinDock), written from this module's callers:
 // a pane docked at the host's left or right unpins to a tab at that edge, flies out from it, flies in, and pins back.
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Drawing;
@@ -90,34 +91,21 @@ namespace Infragistics.Win.UltraWinDock
         }
     }
 
-    public class ControlPanesCollection
-    {
-        private readonly UltraDockManager manager;
-
-        internal ControlPanesCollection(UltraDockManager manager)
-        {
-            this.manager = manager;
-        }
-
-        // The pane at that index, or null.
-        public DockableControlPane this[int index]
-        {
-            get { return manager.Panes.ElementAtOrDefault(index); }
-        }
-    }
-
     public class UltraDockManager : Component, ISupportInitialize
     {
         public UltraDockManager(IContainer container)
         {
             container.Add(this);
-            ControlPanes = new ControlPanesCollection(this);
         }
 
         public bool CompressUnpinnedTabs { get; set; }
         public Control HostControl { get; set; }
         public DockCollection<DockAreaPane> DockAreas { get; } = new DockCollection<DockAreaPane>();
-        public ControlPanesCollection ControlPanes { get; }
+
+        public IReadOnlyList<DockableControlPane> ControlPanes
+        {
+            get { return Panes; }
+        }
 
         internal DockableControlPane[] Panes
         {

@@ -401,7 +401,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class UltraGridFilterRow : UltraGridRow
     {
-        internal UltraGridFilterRow(UltraGrid grid) : base(grid, null, -1)
+        internal UltraGridFilterRow() : base(null, null, -1)
         {
         }
     }
@@ -450,7 +450,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class UltraGridFilterCell : UltraGridCell
     {
-        internal UltraGridFilterCell(UltraGridRow row, UltraGridColumn column) : base(row, column)
+        internal UltraGridFilterCell() : base(null, null)
         {
         }
     }
