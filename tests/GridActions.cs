@@ -1,4 +1,6 @@
+using System.Diagnostics;
 using System.Linq;
+using System.Threading;
 using System.Reflection;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
@@ -32,17 +34,18 @@ namespace MassScheduling.Scheduling.Tests
             Raise(grid, "OnCellDoubleClick", new DataGridViewCellEventArgs(0, iRow));
         }
 
-        // Ticks or unticks a check box cell as a click on it does.
+        // Clicks the check box cell with the X server's mouse, as a user does.
         public static void Tick(UltraGrid grid, int iRow, string sColumn)
         {
             DataGridViewColumn column = grid.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == sColumn);
-            grid.CurrentCell = grid[column.Index, iRow];
-            grid.BeginEdit(false);
-            IDataGridViewEditingCell cell = (IDataGridViewEditingCell)grid.CurrentCell;
-            cell.EditingCellFormattedValue = !(bool)cell.EditingCellFormattedValue;
-            cell.EditingCellValueChanged = true;
-            grid.NotifyCurrentCellDirty(true);
-            Raise(grid, "OnCellContentClick", new DataGridViewCellEventArgs(column.Index, iRow));
+            System.Drawing.Rectangle bounds = grid.GetCellDisplayRectangle(column.Index, iRow, false);
+            System.Drawing.Point point = grid.PointToScreen(new System.Drawing.Point(bounds.X + bounds.Width / 2, bounds.Y + bounds.Height / 2));
+            Process.Start("xdotool", "mousemove " + point.X + " " + point.Y + " click 1").WaitForExit();
+            for (int i = 0; i < 10; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
         }
 
         public static void Raise(object target, string sMethod, params object[] args)

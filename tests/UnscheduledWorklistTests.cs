@@ -147,8 +147,9 @@ namespace MassScheduling.Scheduling.Tests
                 UnscheduledView view = OpenGroup(h, 1);
                 UltraGrid patients = Grid(view, "ugPatientList");
                 Tick(patients, RowOf(patients, "PATIENT_PERSON_KEY", 1002), "Checked");
+                Assert.Equal(new[] { false, true }, view.Presenter.Modalities.AsEnumerable().Select(r => (bool)r["Checked"]));
                 Tick(Grid(view, "ugModalities"), 0, "Checked");
-                Tick(Grid(view, "ugModalities"), 1, "Checked");
+                Assert.True(ShellHarness.Get<Button>(view, "btnScheduleSingle").Enabled);
                 DateTime dtSlot = DateTime.Today.AddDays(3).AddHours(10);
                 h.OnDialog = dialog =>
                 {
