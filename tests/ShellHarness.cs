@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -26,27 +27,45 @@ namespace MassScheduling.Scheduling.Tests
         public readonly StringWriter Output = new StringWriter();
         private readonly string sDataFile = Path.GetTempFileName();
         private readonly TextWriter consoleOut = Console.Out;
+        private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+
+        // One UI thread for all scenarios: WinForms under Mono posts worker completions to the thread that first used it.
+        private static readonly BlockingCollection<Action> scenarios = new BlockingCollection<Action>();
+        private static readonly Thread uiThread = StartUiThread();
+
+        private static Thread StartUiThread()
+        {
+            Thread thread = new Thread(() =>
+            {
+                foreach (Action scenario in scenarios.GetConsumingEnumerable())
+                    scenario();
+            });
+            thread.IsBackground = true;
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            return thread;
+        }
 
         public static void Run(string sUserID, Action<ShellHarness> scenario)
         {
             Exception error = null;
-            Thread thread = new Thread(() =>
+            ManualResetEventSlim done = new ManualResetEventSlim();
+            scenarios.Add(() =>
             {
-                using (ShellHarness harness = new ShellHarness(sUserID))
+                try
                 {
-                    try
+                    using (ShellHarness harness = new ShellHarness(sUserID))
                     {
                         scenario(harness);
                     }
-                    catch (Exception e)
-                    {
-                        error = e;
-                    }
                 }
+                catch (Exception e)
+                {
+                    error = e;
+                }
+                done.Set();
             });
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            if (!thread.Join(TimeSpan.FromMinutes(2)))
+            if (!done.Wait(TimeSpan.FromMinutes(2)))
                 throw new TimeoutException("The scenario did not finish.");
             if (error != null)
                 throw new Exception(error.Message, error);
@@ -64,7 +83,6 @@ namespace MassScheduling.Scheduling.Tests
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             Shell = new ShellForm(sUserID, 1);
             Shell.Show();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
             timer.Interval = 50;
             timer.Tick += delegate { AnswerDialogs(); };
             timer.Start();
@@ -111,6 +129,7 @@ namespace MassScheduling.Scheduling.Tests
 
         public void Dispose()
         {
+            timer.Dispose();
             Shell.Dispose();
             Console.SetOut(consoleOut);
             File.Delete(sDataFile);
