@@ -140,6 +140,33 @@ namespace MassScheduling.Scheduling.Tests
         }
 
         [Fact]
+        public void APartialResultIsSavedOnlyWhenTheClerkAgrees()
+        {
+            ShellHarness.Run(h =>
+            {
+                UnscheduledView view = OpenGroup(h, 1);
+                Menu(view, "Check All");
+                Tick(Grid(view, "ugModalities"), 0, "Checked");
+                ShellHarness.Get<CheckBox>(view, "ckbPrint").Checked = false;
+                // A day past the data's booked appointments, not a Sunday (room 1 is open Monday to Saturday).
+                DateTime dtDay = new DateTime(Math.Max(DateTime.Today.AddDays(1).Ticks, new DateTime(2027, 1, 5).Ticks));
+                while (dtDay.DayOfWeek == DayOfWeek.Sunday)
+                    dtDay = dtDay.AddDays(1);
+                ShellHarness.Get<DateTimePicker>(view, "dtSchedStartDate").Value = dtDay;
+                ShellHarness.Get<DateTimePicker>(view, "dtSchedStartTime").Value = dtDay.AddHours(8);
+                ShellHarness.Get<DateTimePicker>(view, "dtSchedEndDate").Value = dtDay;
+                ShellHarness.Get<DateTimePicker>(view, "dtSchedEndTime").Value = dtDay.AddHours(8).AddMinutes(40);
+                h.Answers.Enqueue(DialogResult.No);
+
+                Click(view, "btnScheduleSelected");
+                h.Pump();
+
+                Assert.Equal("The chosen parameters allow scheduling of 2 of the 5 chosen patients. Continue with scheduling the 2 patients?", h.Messages.Single());
+                Assert.Equal(5, Grid(view, "ugPatientList").Rows.Count());
+            });
+        }
+
+        [Fact]
         public void SearchSingleTakesTheAvailabilityViewersSlotAndModality()
         {
             ShellHarness.Run(h =>

@@ -37,7 +37,7 @@ namespace RisShell
             DistributeMassCallInLettersEventArgs args = (DistributeMassCallInLettersEventArgs)e;
             Console.WriteLine("DistributeMassReportsCommand SPSIDs={0} SGTypeKey={1} SendTo={2} DeliveryMethod={3} Copies={4} isBatch={5} showForm={6} reGenerate={7}",
                 string.Join(",", args.SPSIDs), args.SGTypeKey, args.SendTo, args.DeliveryMethod, args.Copies, args.isBatch, args.showForm, args.reGenerate);
-            args.Distributed = true;
+            args.Distributed = args.SPSIDs.Length > 0;
         }
 
         [CommandHandler("OpenModalityAvailabilityViewerCommand")]
@@ -51,6 +51,7 @@ namespace RisShell
             {
                 dialog.Text = "Modality Availability";
                 dialog.Size = new Size(320, 150);
+                dialog.StartPosition = FormStartPosition.CenterScreen;
                 ComboBox cboModality = new ComboBox();
                 cboModality.DropDownStyle = ComboBoxStyle.DropDownList;
                 cboModality.Items.AddRange(args.lsModalities.ToArray<object>());
