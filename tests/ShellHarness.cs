@@ -151,10 +151,5 @@ namespace MassScheduling.Scheduling.Tests
             }
             throw new MissingFieldException(target.GetType().Name, sName);
         }
-
-        public static void Call(object target, string sName, params object[] args)
-        {
-            target.GetType().GetMethod(sName, BindingFlags.NonPublic | BindingFlags.Public | BindingFlags.Instance).Invoke(target, args);
-        }
     }
 }

@@ -140,6 +140,22 @@ namespace MassScheduling.Scheduling.Tests
         }
 
         [Fact]
+        public void CheckedPatientsWithoutAValidMailCanBeDeselectedForEmailLetters()
+        {
+            ShellHarness.Run(h =>
+            {
+                UnscheduledView view = OpenGroup(h, 1);
+                Control distribution = ShellHarness.Get<Control>(view, "distributeCtr");
+                Menu(view, "Check All");
+                distribution.Controls.OfType<RadioButton>().Single(r => r.Text == "E-mail").Checked = true;
+
+                distribution.Controls.OfType<Button>().Single(b => b.Text == "Deselect").PerformClick();
+
+                Assert.Equal(new[] { 1001m, 1004m }, view.GetSelectedPersonKeys().OrderBy(k => k));
+            });
+        }
+
+        [Fact]
         public void APartialResultIsSavedOnlyWhenTheClerkAgrees()
         {
             ShellHarness.Run(h =>

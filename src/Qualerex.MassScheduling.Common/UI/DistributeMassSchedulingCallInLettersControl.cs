@@ -27,6 +27,7 @@ namespace Qualerex.MassScheduling.Common.UI
 
         public DistributeMassSchedulingCallInLettersControl()
         {
+            Size = new System.Drawing.Size(479, 203);
             Place(rbPrint, "Print", 8, 8, 80);
             Place(rbEmail, "E-mail", 8, 34, 80);
             Place(new Label(), "Printer:", 96, 11, 60);
