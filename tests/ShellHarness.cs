@@ -46,7 +46,7 @@ namespace MassScheduling.Scheduling.Tests
             return thread;
         }
 
-        public static void Run(string sUserID, Action<ShellHarness> scenario)
+        public static void Run(decimal dScreeningGroupTypeKey, Action<ShellHarness> scenario)
         {
             Exception error = null;
             ManualResetEventSlim done = new ManualResetEventSlim();
@@ -54,7 +54,7 @@ namespace MassScheduling.Scheduling.Tests
             {
                 try
                 {
-                    using (ShellHarness harness = new ShellHarness(sUserID))
+                    using (ShellHarness harness = new ShellHarness(dScreeningGroupTypeKey))
                     {
                         scenario(harness);
                     }
@@ -73,15 +73,15 @@ namespace MassScheduling.Scheduling.Tests
 
         public static void Run(Action<ShellHarness> scenario)
         {
-            Run("tester", scenario);
+            Run(1, scenario);
         }
 
-        private ShellHarness(string sUserID)
+        private ShellHarness(decimal dScreeningGroupTypeKey)
         {
             OpenDataCopy(sDataFile);
             Console.SetOut(Output);
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
-            Shell = new ShellForm(sUserID, 1);
+            Shell = new ShellForm("tester", dScreeningGroupTypeKey);
             Shell.Show();
             timer.Interval = 50;
             timer.Tick += delegate { AnswerDialogs(); };

@@ -38,6 +38,15 @@ namespace MassScheduling.Scheduling.Tests
             Grid(view, "ugPatientList").ContextMenuStrip.Items.Cast<ToolStripItem>().Single(i => i.Text == sItem).PerformClick();
         }
 
+        // Types a duration into the first timeslot and presses Enter.
+        private static void EditDuration(UltraGrid timeslots, string sDuration)
+        {
+            timeslots.CurrentCell = timeslots[timeslots.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "DURATION").Index, 0];
+            timeslots.BeginEdit(true);
+            timeslots.EditingControl.Text = sDuration;
+            timeslots.PerformAction(UltraGridAction.ExitEditMode);
+        }
+
         private static void Click(UnscheduledView view, string sButton)
         {
             ShellHarness.Get<Button>(view, sButton).PerformClick();
@@ -67,6 +76,20 @@ namespace MassScheduling.Scheduling.Tests
 
                 Assert.Equal(0, h.Shell.Workspace.TabCount);
                 Assert.Contains("locked by another user", h.Messages.Single());
+            });
+        }
+
+        [Fact]
+        public void AWorklistWhoseViewIsMissingSaysSoAndClosesUnlocked()
+        {
+            ShellHarness.Run(2, h =>
+            {
+                h.Shell.OpenGroup(5);
+                h.Pump();
+
+                Assert.Equal(0, h.Shell.Workspace.TabCount);
+                Assert.Equal("Can't open group's patient list, please check the DB View 'BD_UNSCHEDULED_PATIENTS_V'", h.Messages.Single());
+                Assert.False(h.Shell.RootWorkItem.Services.Get<IAdminGroupsService>().CheckUserLockedMassSchedulingGroup(5, "tester"));
             });
         }
 
@@ -106,12 +129,12 @@ namespace MassScheduling.Scheduling.Tests
                 Assert.Equal(30m, view.Presenter.Duration);
                 Assert.Equal(new[] { 8m, 6m }, view.Presenter.DefaultTimeslots.Select(r => r.REC));
 
-                timeslots.CurrentCell = timeslots[timeslots.Columns.Cast<DataGridViewColumn>().First(c => c.DataPropertyName == "DURATION").Index, 0];
-                timeslots.BeginEdit(true);
-                timeslots.EditingControl.Text = "60";
-                timeslots.PerformAction(UltraGridAction.ExitEditMode);
+                EditDuration(timeslots, "60");
                 Assert.Equal(60m, view.Presenter.DefaultTimeslots[0].DURATION);
                 Assert.Equal(4m, view.Presenter.DefaultTimeslots[0].REC);
+                EditDuration(timeslots, "-5");
+                Assert.Equal(1m, view.Presenter.DefaultTimeslots[0].DURATION);
+                Assert.Equal(240m, view.Presenter.DefaultTimeslots[0].REC);
             });
         }
 

@@ -6,15 +6,6 @@ namespace Microsoft.Practices.CompositeUI.Commands
     public class Command
     {
         public event EventHandler ExecuteAction;
-
-        public void Execute()
-        {
-            EventHandler handler = ExecuteAction;
-            if (handler != null)
-            {
-                handler(this, EventArgs.Empty);
-            }
-        }
     }
 
     /// <summary>Attaches an (object sender, EventArgs e) method to the named command of the root work item.</summary>

@@ -26,9 +26,12 @@ namespace Microsoft.Practices.CompositeUI.WinForms
                 ISmartPartInfoProvider provider = smartPart as ISmartPartInfoProvider;
                 ISmartPartInfo info = provider == null ? null : provider.GetSmartPartInfo(typeof(TabSmartPartInfo));
                 page = new TabPage(info == null ? string.Empty : info.Title);
+                TabPages.Add(page);
+                SelectedTab = page;
+                // the smart part loads here, and may close itself
                 control.Dock = DockStyle.Fill;
                 page.Controls.Add(control);
-                TabPages.Add(page);
+                return;
             }
             SelectedTab = page;
         }
