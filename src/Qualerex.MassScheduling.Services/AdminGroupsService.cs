@@ -12,16 +12,16 @@ namespace Qualerex.MassScheduling.Services
     /// </summary>
     public class AdminGroupsService : IAdminGroupsService
     {
-        private readonly string sUserID;
+        private readonly string sCurrentUserID;
 
         public AdminGroupsService(string sUserID)
         {
-            this.sUserID = sUserID;
+            sCurrentUserID = sUserID;
         }
 
         public string UserID
         {
-            get { return sUserID; }
+            get { return sCurrentUserID; }
         }
 
         public bool LockMassSchedulingGroup(decimal dMMScreenGroupKey, string sUserID)

@@ -101,14 +101,13 @@ namespace Qualerex.MassScheduling.Services
             dtGroups.Columns.Add("NAME", typeof(string));
             dtGroups.Columns.Add("ACTIVE", typeof(string));
             dtGroups.Columns.Add("PATIENTS_COUNT", typeof(decimal));
-            dtGroups.Columns.Add("LOCKED_BY", typeof(string));
             RisDatabase db = RisDatabase.Current;
             lock (db.SyncRoot)
             {
                 foreach (DataRow drGroup in db.GetTable("MM_SCREEN_GROUP").Select("SCREENING_GROUP_TYPE_KEY = " + dScreeningGroupTypeKey, "NAME"))
                 {
                     int iCount = db.GetTable("MM_SCREEN_GROUP_MEMBER").Select("MM_SCREEN_GROUP_KEY = " + drGroup["MM_SCREEN_GROUP_KEY"] + " AND SPS_ID IS NULL").Length;
-                    dtGroups.Rows.Add(drGroup["MM_SCREEN_GROUP_KEY"], drGroup["NAME"], drGroup["ACTIVE"], iCount, drGroup["LOCKED_BY"]);
+                    dtGroups.Rows.Add(drGroup["MM_SCREEN_GROUP_KEY"], drGroup["NAME"], drGroup["ACTIVE"], iCount);
                 }
             }
             return dtGroups;

@@ -96,7 +96,7 @@ namespace Microsoft.Practices.CompositeUI
             this.workItem = workItem;
         }
 
-        public void Add(object item, string id)
+        private void Add(object item, string id)
         {
             items.Add(id ?? Guid.NewGuid().ToString(), item);
             workItem.BuildUp(item);
@@ -216,7 +216,6 @@ namespace Microsoft.Practices.CompositeUI
     public class WorkItemCollection
     {
         private readonly WorkItem workItem;
-        private readonly List<WorkItem> workItems = new List<WorkItem>();
 
         internal WorkItemCollection(WorkItem workItem)
         {
@@ -228,7 +227,6 @@ namespace Microsoft.Practices.CompositeUI
         {
             T child = new T();
             child.Parent = workItem;
-            workItems.Add(child);
             workItem.BuildUp(child);
             return child;
         }

@@ -10,7 +10,7 @@ using System.Windows.Forms;
 
 namespace Infragistics.Win.UltraWinDock
 {
-    public enum DockedLocation { DockedLeft, DockedRight }
+    public enum DockedLocation { DockedRight }
 
     public class DockablePaneBase
     {
@@ -33,10 +33,8 @@ namespace Infragistics.Win.UltraWinDock
     {
         public DockAreaPane(DockedLocation dockedLocation, Guid id)
         {
-            DockedLocation = dockedLocation;
         }
 
-        public DockedLocation DockedLocation { get; }
         public DockCollection<DockablePaneBase> Panes { get; } = new DockCollection<DockablePaneBase>();
     }
 

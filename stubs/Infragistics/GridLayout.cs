@@ -15,11 +15,11 @@ namespace Infragistics.Win.UltraWinGrid
 
     public enum UltraGridAction { ExitEditMode }
 
-    public enum Activation { AllowEdit, ActivateOnly, NoEdit, Disabled }
+    public enum Activation { AllowEdit, NoEdit }
 
     public enum CellClickAction { Default, Edit, EditAndSelectText, RowSelect }
 
-    public enum HeaderClickAction { Default, Select, SortSingle, SortMulti }
+    public enum HeaderClickAction { Default, SortMulti }
 
     public enum SelectType { Default, None, Single, Extended, SingleAutoDrag }
 
@@ -29,7 +29,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public enum ScrollStyle { Deferred, Immediate }
 
-    public enum FilterUIType { Default, HeaderIcons, FilterRow }
+    public enum FilterUIType { Default, FilterRow }
 
     public enum ColumnStyle { Default, IntegerNonNegative }
 
@@ -152,16 +152,6 @@ namespace Infragistics.Win.UltraWinGrid
     public class ColumnsCollection : IEnumerable<UltraGridColumn>
     {
         internal List<UltraGridColumn> Items { get; set; } = new List<UltraGridColumn>();
-
-        public int Count
-        {
-            get { return Items.Count; }
-        }
-
-        public UltraGridColumn this[int index]
-        {
-            get { return Items[index]; }
-        }
 
         public UltraGridColumn this[string key]
         {
@@ -555,22 +545,18 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class DoubleClickRowEventArgs : EventArgs
     {
-        public UltraGridRow Row { get; internal set; }
     }
 
     public class AfterSelectChangeEventArgs : EventArgs
     {
-        public Type Type { get; internal set; }
     }
 
     public class AfterRowFilterChangedEventArgs : EventArgs
     {
-        public UltraGridColumn Column { get; internal set; }
     }
 
     public class BandEventArgs : EventArgs
     {
-        public UltraGridBand Band { get; internal set; }
     }
 
     public class CellDataErrorEventArgs : EventArgs

@@ -7,17 +7,17 @@ namespace Infragistics.Win
 {
     public enum DefaultableBoolean { Default, True, False }
 
-    public enum UIElementBorderStyle { Default, None, Solid, Dotted }
+    public enum UIElementBorderStyle { Default, Solid, Dotted }
 
-    public enum GradientStyle { Default, None, Vertical, Horizontal }
+    public enum GradientStyle { Default, Vertical, Horizontal }
 
     public enum GradientAlignment { Default, Element }
 
-    public enum TextTrimming { Default, None, EllipsisCharacter }
+    public enum TextTrimming { Default, EllipsisCharacter }
 
-    public enum HeaderStyle { Default, Standard, WindowsXPCommand }
+    public enum HeaderStyle { Default, WindowsXPCommand }
 
-    public enum ToolTipDisplayStyle { Default, Standard, Office2007 }
+    public enum ToolTipDisplayStyle { Default, Office2007 }
 
     public class Appearance
     {

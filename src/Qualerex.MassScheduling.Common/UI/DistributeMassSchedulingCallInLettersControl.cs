@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
@@ -27,7 +28,7 @@ namespace Qualerex.MassScheduling.Common.UI
 
         public DistributeMassSchedulingCallInLettersControl()
         {
-            Size = new System.Drawing.Size(479, 203);
+            Size = new Size(479, 203);
             Place(rbPrint, "Print", 8, 8, 80);
             Place(rbEmail, "E-mail", 8, 34, 80);
             Place(new Label(), "Printer:", 96, 11, 60);

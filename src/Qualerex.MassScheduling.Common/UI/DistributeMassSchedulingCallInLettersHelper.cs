@@ -27,7 +27,7 @@ namespace Qualerex.MassScheduling.Common.UI
             }
         }
 
-        public static bool IsValidMail(string sMail)
+        private static bool IsValidMail(string sMail)
         {
             return !string.IsNullOrEmpty(sMail) && mailRegex.IsMatch(sMail.Trim());
         }

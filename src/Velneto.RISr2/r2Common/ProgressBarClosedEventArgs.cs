@@ -9,6 +9,6 @@ namespace Velneto.RISr2.r2Common
             Argument = argument;
         }
 
-        public object Argument { get; set; }
+        public object Argument { get; private set; }
     }
 }

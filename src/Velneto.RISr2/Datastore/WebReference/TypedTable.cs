@@ -23,11 +23,6 @@ namespace Velneto.RISr2.Datastore.WebReference
             get { return (TRow)Rows[index]; }
         }
 
-        public new TRow NewRow()
-        {
-            return (TRow)base.NewRow();
-        }
-
         protected override Type GetRowType()
         {
             return typeof(TRow);

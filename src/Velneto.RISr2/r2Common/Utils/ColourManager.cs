@@ -11,9 +11,6 @@ namespace Velneto.RISr2.r2Common.Utils
             return instance;
         }
 
-        /// <summary>
-        /// The background colour of the RIS's views.
-        /// </summary>
         public Color BackColour
         {
             get { return SystemColors.Control; }
