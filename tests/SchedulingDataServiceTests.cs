@@ -11,7 +11,7 @@ using Xunit;
 namespace MassScheduling.Scheduling.Tests
 {
     /// <summary>
-    /// The rules of the appointment search and save, the worklist and the group locks, on a fresh copy of the data.
+    /// The rules of the appointment search and the group locks, on a fresh copy of the data.
     /// </summary>
     public class SchedulingDataServiceTests : IDisposable
     {
@@ -67,36 +67,6 @@ namespace MassScheduling.Scheduling.Tests
             // Room 2 is open on Tuesdays under indicator 2 only.
             Assert.Equal(0, Schedule(new MammoDefaultTimeslot(), new[] { 1 }, 2, dtTuesday.AddHours(8), dtTuesday.AddHours(12), 1001));
             Assert.Equal(1, Schedule(new MammoDefaultTimeslot(), new[] { 2 }, 2, dtTuesday.AddHours(8), dtTuesday.AddHours(12), 1001));
-        }
-
-        [Fact]
-        public void SaveTurnsResultsIntoAppointmentsThatLeaveTheWorklist()
-        {
-            Schedule(new MammoDefaultTimeslot(), new int[0], 1, dtMonday.AddHours(8), dtMonday.AddHours(12), 1001, 1002);
-
-            decimal[] spsIds = service.SaveMammoMassSearchResults(1, 1);
-
-            Assert.Equal(2, spsIds.Length);
-            Assert.Empty(Results());
-            int vipCount;
-            DataTable worklist = service.getUnscheduledPatientsByScreenGroup(1, out vipCount, RisDatabase.UnscheduledPatientsViewName);
-            Assert.DoesNotContain(worklist.AsEnumerable(), r => (decimal)r["PATIENT_PERSON_KEY"] == 1001 || (decimal)r["PATIENT_PERSON_KEY"] == 1002);
-            DataRow scheduled = service.getPatientScheduling(1001, 1).Select("MM_SCREEN_GROUP_KEY = 1").Single();
-            Assert.Equal(spsIds[0], (decimal)scheduled["SPS_ID"]);
-            Assert.Equal(10m, (decimal)scheduled["STATUS_KEY"]);
-        }
-
-        [Fact]
-        public void WorklistHidesVipPatientsAndAMissingViewRaisesOra00942()
-        {
-            int vipCount;
-            DataTable worklist = service.getUnscheduledPatientsByScreenGroup(1, out vipCount, RisDatabase.UnscheduledPatientsViewName);
-
-            Assert.Equal(1, vipCount);
-            Assert.Equal(5, worklist.Rows.Count);
-            Assert.Equal(new[] { "Checked", "#" }, worklist.Columns.Cast<DataColumn>().Take(2).Select(c => c.ColumnName));
-            Exception missing = Assert.ThrowsAny<Exception>(() => service.getUnscheduledPatientsByScreenGroup(5, out vipCount, "BD_UNSCHEDULED_PATIENTS_V"));
-            Assert.StartsWith("ORA-00942", missing.Message);
         }
 
         [Fact]

@@ -56,10 +56,9 @@ namespace Qualerex.MassScheduling.Services
             RisDatabase db = RisDatabase.Current;
             lock (db.SyncRoot)
             {
-                DataTable dtMembers = db.GetTable("MM_SCREEN_GROUP_MEMBER");
-                foreach (DataRow drMember in dtMembers.Select("MM_SCREEN_GROUP_KEY = " + dMMScreenGroupKey + " AND PERSON_KEY = " + dPersonKey + " AND SPS_ID IS NULL"))
+                foreach (DataRow drMember in GetUnscheduledMembers(db, dMMScreenGroupKey, dPersonKey))
                 {
-                    dtMembers.Rows.Remove(drMember);
+                    drMember.Table.Rows.Remove(drMember);
                 }
                 db.Save();
             }
@@ -70,10 +69,9 @@ namespace Qualerex.MassScheduling.Services
             RisDatabase db = RisDatabase.Current;
             lock (db.SyncRoot)
             {
-                DataTable dtMembers = db.GetTable("MM_SCREEN_GROUP_MEMBER");
-                if (dtMembers.Select("MM_SCREEN_GROUP_KEY = " + dMMScreenGroupKey + " AND PERSON_KEY = " + dPersonKey + " AND SPS_ID IS NULL").Length == 0)
+                if (GetUnscheduledMembers(db, dMMScreenGroupKey, dPersonKey).Length == 0)
                 {
-                    dtMembers.Rows.Add(dMMScreenGroupKey, dPersonKey, DBNull.Value);
+                    db.GetTable("MM_SCREEN_GROUP_MEMBER").Rows.Add(dMMScreenGroupKey, dPersonKey, DBNull.Value);
                     db.Save();
                 }
             }
@@ -261,7 +259,7 @@ namespace Qualerex.MassScheduling.Services
                 {
                     dSPSId++;
                     dtSPS.Rows.Add(dSPSId, drResult["PATIENT_PERSON_KEY"], drResult["SPS_CODE_KEY"], drResult["MODALITY_KEY"], drResult["START_TIME"], drResult["END_TIME"], dScheduledStatusKey);
-                    foreach (DataRow drMember in db.GetTable("MM_SCREEN_GROUP_MEMBER").Select("MM_SCREEN_GROUP_KEY = " + dMMScreenGroupKey + " AND PERSON_KEY = " + drResult["PATIENT_PERSON_KEY"] + " AND SPS_ID IS NULL"))
+                    foreach (DataRow drMember in GetUnscheduledMembers(db, dMMScreenGroupKey, (decimal)drResult["PATIENT_PERSON_KEY"]))
                     {
                         drMember["SPS_ID"] = dSPSId;
                     }
@@ -276,6 +274,11 @@ namespace Qualerex.MassScheduling.Services
         #endregion MammoSchedule
 
         #region Private
+
+        private static DataRow[] GetUnscheduledMembers(RisDatabase db, decimal dMMScreenGroupKey, decimal dPersonKey)
+        {
+            return db.GetTable("MM_SCREEN_GROUP_MEMBER").Select("MM_SCREEN_GROUP_KEY = " + dMMScreenGroupKey + " AND PERSON_KEY = " + dPersonKey + " AND SPS_ID IS NULL");
+        }
 
         private static DataRow[] GetActiveTimeslots(RisDatabase db, decimal dScreeningGroupTypeKey)
         {
