@@ -56,6 +56,11 @@ namespace Microsoft.Practices.CompositeUI.WinForms
                 page.Controls.Remove(control);
                 TabPages.Remove(page);
                 page.Dispose();
+                if (SelectedTab != null)
+                {
+                    // Mono leaves the page that takes the removed one's place hidden
+                    SelectedTab.Show();
+                }
             }
         }
 
