@@ -32,7 +32,7 @@ namespace Infragistics.Win.UltraWinToolTip
             return info;
         }
 
-        // Shows the control's tip just below it.
+        // Shows the control's tip beside it, at its right edge, clear of a list that drops down below it.
         public void ShowToolTip(Control control)
         {
             UltraToolTipInfo info = GetUltraToolTip(control);
@@ -40,7 +40,7 @@ namespace Infragistics.Win.UltraWinToolTip
             {
                 HideToolTip();
                 toolTip.ToolTipTitle = info.ToolTipTitle ?? "";
-                toolTip.Show(info.ToolTipText, control, 0, control.Height, 5000);
+                toolTip.Show(info.ToolTipText, control, control.Width, 0, 5000);
                 shownOn = control;
             }
         }
