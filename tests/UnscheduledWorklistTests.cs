@@ -4,8 +4,6 @@ using System.Linq;
 using System.Windows.Forms;
 using Infragistics.Win.UltraWinGrid;
 using MassScheduling.Services.Interface;
-using Qualerex.CompositeUI.Common;
-using Qualerex.MassScheduling.Common;
 using Qualerex.MassScheduling.Scheduling;
 using Xunit;
 using static MassScheduling.Scheduling.Tests.GridActions;
@@ -117,6 +115,48 @@ namespace MassScheduling.Scheduling.Tests
         }
 
         [Fact]
+        public void FilteringByALastNameNumbersAndChecksOnlyTheMatchingPatients()
+        {
+            ShellHarness.Run(h =>
+            {
+                UnscheduledView view = OpenGroup(h, 1);
+                UltraGrid patients = Grid(view, "ugPatientList");
+                TextBox filter = patients.Controls.OfType<TextBox>().Single(t => t.Name == "LAST_NAME");
+
+                filter.Text = "lu";
+                Assert.Equal(new[] { "1 Lund" }, patients.Rows.GetFilteredInNonGroupByRows().Select(r => r.Cells["#"].Value + " " + r.Cells["LAST_NAME"].Value));
+                Assert.Equal(1, ((DataGridView)patients).Rows.GetRowCount(DataGridViewElementStates.Visible));
+                Menu(view, "Check All");
+                Assert.StartsWith("Unscheduled Patients (1 of 5 Selected", Title(view));
+
+                filter.Text = "";
+                Assert.Equal(new[] { 1, 2, 3, 4, 5 }, patients.Rows.GetFilteredInNonGroupByRows().Select(r => (int)r.Cells["#"].Value));
+                Assert.Equal(5, ((DataGridView)patients).Rows.GetRowCount(DataGridViewElementStates.Visible));
+                Assert.Equal(new[] { 1002m }, view.GetSelectedPersonKeys());
+            });
+        }
+
+        [Fact]
+        public void AShortcutActsOnTheWorklistThatHasTheFocus()
+        {
+            ShellHarness.Run(h =>
+            {
+                UnscheduledView first = OpenGroup(h, 1);
+                UnscheduledView second = OpenGroup(h, 3);
+                UltraGrid patients = Grid(second, "ugPatientList");
+                Activate(patients, "PATIENT_PERSON_KEY", 1010);
+
+                GridActions.Raise(patients, "ProcessCmdKey", new Message(), Keys.Control | Keys.A);
+                GridActions.Raise(patients, "ProcessCmdKey", new Message(), Keys.Control | Keys.E);
+
+                Assert.StartsWith("Unscheduled Patients (3 of 3 Selected", Title(second));
+                Assert.StartsWith("Unscheduled Patients (0 of 5 Selected", Title(first));
+                Assert.Contains("OpenEditPatientFormCommand PatientKey=1010", h.Output.ToString());
+                Assert.DoesNotContain("PatientKey=1001", h.Output.ToString());
+            });
+        }
+
+        [Fact]
         public void AStudysModalitiesAndDurationFollowItAndASlotsDurationRecountsIt()
         {
             ShellHarness.Run(h =>
@@ -127,6 +167,7 @@ namespace MassScheduling.Scheduling.Tests
 
                 Assert.Equal(new[] { "MAMMO ROOM 1", "MAMMO MOBILE UNIT" }, Grid(view, "ugModalities").Rows.Select(r => (string)r.Cells["NAME"].Value));
                 Assert.Equal(30m, view.Presenter.Duration);
+                Assert.Equal("30", ShellHarness.Get<Label>(view, "lblDurationValue").Text);
                 Assert.Equal(new[] { 8m, 6m }, view.Presenter.DefaultTimeslots.Select(r => r.REC));
 
                 EditDuration(timeslots, "60");
@@ -275,11 +316,8 @@ namespace MassScheduling.Scheduling.Tests
             ShellHarness.Run(h =>
             {
                 OpenGroup(h, 1);
-                ScreeningGroupEventArgs args = new ScreeningGroupEventArgs();
-                args.ScreeningGroupId = 1;
-                args.ScreeningGroupName = "North 2027";
 
-                CustomCommandHelper.Execute(h.Shell.RootWorkItem.Commands["ChangeSGNameinUnscheduledViewCommand"], args);
+                h.Shell.RenameGroup(1, "North 2027");
 
                 Assert.Equal("North 2027 Unscheduled", h.Shell.Workspace.SelectedTab.Text);
             });

@@ -113,9 +113,10 @@ namespace Infragistics.Win.UltraWinGrid
             }
         }
 
-        // No filter row is shown, so no row is ever filtered out.
+        // Shows and hides the rows by the filter row's cells.
         public void RefreshFilters()
         {
+            grid.ApplyFilters();
         }
     }
 
@@ -357,7 +358,7 @@ namespace Infragistics.Win.UltraWinGrid
 
         public bool IsFilteredOut
         {
-            get { return false; }
+            get { return Grid.IsFilteredOut(Index); }
         }
 
         public int Index
@@ -440,7 +441,7 @@ namespace Infragistics.Win.UltraWinGrid
 
     public class UltraGridFilterCell : UltraGridCell
     {
-        internal UltraGridFilterCell() : base(null, null)
+        internal UltraGridFilterCell(UltraGridColumn column) : base(null, column)
         {
         }
     }

@@ -10,14 +10,14 @@ namespace RisShell
     public static class Program
     {
         /// <summary>
-        /// RisShell.exe [--data FILE] [--user ID] [--type KEY] [--group KEY]... [--patient KEY]...
+        /// RisShell.exe [--data FILE] [--user ID] [--type KEY] [--group KEY [--name NAME]]... [--patient KEY]...
         /// </summary>
         [STAThread]
         public static void Main(string[] args)
         {
             string sUserID = Environment.UserName;
             decimal dScreeningGroupTypeKey = 1;
-            List<KeyValuePair<string, decimal>> toOpen = new List<KeyValuePair<string, decimal>>();
+            List<KeyValuePair<string, string>> toOpen = new List<KeyValuePair<string, string>>();
             for (int i = 0; i + 1 < args.Length; i += 2)
             {
                 switch (args[i])
@@ -25,19 +25,22 @@ namespace RisShell
                     case "--data": RisDatabase.Open(args[i + 1]); break;
                     case "--user": sUserID = args[i + 1]; break;
                     case "--type": dScreeningGroupTypeKey = decimal.Parse(args[i + 1]); break;
-                    default: toOpen.Add(new KeyValuePair<string, decimal>(args[i], decimal.Parse(args[i + 1]))); break;
+                    default: toOpen.Add(new KeyValuePair<string, string>(args[i], args[i + 1])); break;
                 }
             }
 
             ShellForm shell = new ShellForm(sUserID, dScreeningGroupTypeKey);
             shell.Shown += delegate
             {
-                foreach (KeyValuePair<string, decimal> item in toOpen)
+                decimal dGroupKey = 0;
+                foreach (KeyValuePair<string, string> item in toOpen)
                 {
                     if (item.Key == "--group")
-                        shell.OpenGroup(item.Value);
+                        shell.OpenGroup(dGroupKey = decimal.Parse(item.Value));
+                    else if (item.Key == "--name")
+                        shell.RenameGroup(dGroupKey, item.Value);
                     else if (item.Key == "--patient")
-                        shell.OpenPatient(item.Value);
+                        shell.OpenPatient(decimal.Parse(item.Value));
                 }
             };
             Application.Run(shell);

@@ -87,6 +87,17 @@ namespace RisShell
         }
 
         /// <summary>
+        /// The screening admin worklist's rename of a group: its open unscheduled worklist takes the new name.
+        /// </summary>
+        public void RenameGroup(decimal dMMScreenGroupKey, string sName)
+        {
+            ScreeningGroupEventArgs args = new ScreeningGroupEventArgs();
+            args.ScreeningGroupId = dMMScreenGroupKey;
+            args.ScreeningGroupName = sName;
+            CustomCommandHelper.Execute(RootWorkItem.Commands["ChangeSGNameinUnscheduledViewCommand"], args);
+        }
+
+        /// <summary>
         /// The patient search's "screening list".
         /// </summary>
         public void OpenPatient(decimal dPersonKey)

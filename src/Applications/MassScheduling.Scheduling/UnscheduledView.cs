@@ -668,6 +668,7 @@ namespace Qualerex.MassScheduling.Scheduling
             {
                 PopulateModalityGrid((decimal)cboSPS.SelectedValue);
                 Presenter.getDurationBySPS((decimal)cboSPS.SelectedValue);
+                UnscheduledPresenterSource.ResetBindings(false);
                 UpdateTimeslotsGridDurarion();
                 toolTips.AddToolTip(cboSPS, "Study", cboSPS.Text, true, false);
             }
