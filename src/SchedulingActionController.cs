@@ -97,6 +97,7 @@ namespace Qualerex.MassScheduling.Scheduling
             else
             {
                 WorkItem.Items.Remove(view);
+                view.Dispose();
                 view = WorkItem.Items.AddNew<AddPatientToGroupView>(SchedulingWorkItem.AddPatientToGroupViewFormName);
             }
 

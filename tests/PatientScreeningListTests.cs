@@ -75,6 +75,16 @@ namespace MassScheduling.Scheduling.Tests
                 h.Pump();
                 Assert.Equal(new[] { 1m, 2m }, Grid(view).Rows.Select(r => (decimal)r.Cells["MM_SCREEN_GROUP_KEY"].Value).OrderBy(k => k));
                 Assert.False(admin.CheckUserLockedMassSchedulingGroup(3, admin.UserID));
+
+                h.Shell.OpenPatient(1006);
+                view = h.Open<SinglePatientSchedulingView>();
+                Activate(Grid(view), "MM_SCREEN_GROUP_KEY", 1);
+                Click(view, "btnRemoveFromGroup");
+                h.Pump();
+                Assert.Empty(Grid(view).Rows);
+                Click(view, "btnPrintReport");
+                Click(view, "btnRemoveFromGroup");
+                Assert.Equal(3, h.Messages.Count);
             });
         }
 

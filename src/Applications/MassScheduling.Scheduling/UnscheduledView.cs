@@ -291,7 +291,7 @@ namespace Qualerex.MassScheduling.Scheduling
         {
             if (ugPatientList.Selected.Rows.Count != 0 || ugPatientList.ActiveRow != null)
             {
-                UltraGridRow rowPatient = ugPatientList.ActiveRow;
+                UltraGridRow rowPatient = ugPatientList.ActiveRow ?? ugPatientList.Selected.Rows.First();
                 decimal PatientPersonKey = (decimal)rowPatient.Cells["PATIENT_PERSON_KEY"].Value;
                 Presenter.EditPatient(PatientPersonKey);
             }
@@ -305,7 +305,7 @@ namespace Qualerex.MassScheduling.Scheduling
                 DialogResult dlgresult = Velneto.RISr2.r2Common.Controls.MessageBoxCS.Show(strMsg, Velneto.RISr2.r2Common.ControlIntercept.GUIIntercept.ApplyTranslation("Remove Patient"), MessageBoxButtons.YesNo, false);
                 if (dlgresult == DialogResult.Yes)
                 {
-                    UltraGridRow rowPatient = ugPatientList.ActiveRow;
+                    UltraGridRow rowPatient = ugPatientList.ActiveRow ?? ugPatientList.Selected.Rows.First();
                     decimal PatientPersonKey = (decimal)rowPatient.Cells["PATIENT_PERSON_KEY"].Value;
                     Presenter.RemovePatientFromGroup(PatientPersonKey);
                     RefreshData();
@@ -439,8 +439,9 @@ namespace Qualerex.MassScheduling.Scheduling
 
             if (Presenter.getDaysToStartDate() == 0)
             {
-                dtSchedStartDate.Value = DateTime.Now.Date;
-                dtSchedStartTime.Value = new DateTime(DateTime.Now.Year, DateTime.Now.Month, DateTime.Now.Day, DateTime.Now.AddHours(2).Hour, 0, 0);
+                DateTime dtDefaultStart = DateTime.Now.AddHours(2);
+                dtSchedStartDate.Value = dtDefaultStart.Date;
+                dtSchedStartTime.Value = new DateTime(dtDefaultStart.Year, dtDefaultStart.Month, dtDefaultStart.Day, dtDefaultStart.Hour, 0, 0);
             }
             else
             {
@@ -547,6 +548,7 @@ namespace Qualerex.MassScheduling.Scheduling
                     bDoViewExist = false;
                     return bDoViewExist;
                 }
+                throw;
             }
             UnscheduledPatientsDataSource.DataSource = Presenter.UnscheduledPatients;
             ugPatientList.DataSource = UnscheduledPatientsDataSource;
@@ -606,7 +608,6 @@ namespace Qualerex.MassScheduling.Scheduling
 
         private void RefreshPatientList()
         {
-            int iVIPCount;
             Presenter.GetPatientsData(argScreeningGroupEventArgs.ScreeningGroupId, out iVIPCount);
             UnscheduledPatientsDataSource.DataSource = Presenter.UnscheduledPatients;
             ugPatientList.DataSource = UnscheduledPatientsDataSource;

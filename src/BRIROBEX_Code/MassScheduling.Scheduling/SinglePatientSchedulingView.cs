@@ -230,6 +230,8 @@ namespace Qualerex.MassScheduling.Scheduling
 
         private void btnPrintCallInLetter_Click(object sender, EventArgs e)
         {
+            if (this.ugPatientScreeningGroupList.ActiveRow == null || this.ugPatientScreeningGroupList.ActiveRow is UltraGridFilterRow)
+                return;
             DataRow row = ((this.ugPatientScreeningGroupList.ActiveRow.ListObject as DataRowView).Row);
             if (row["SPS_ID"] != DBNull.Value)
             {
@@ -244,6 +246,8 @@ namespace Qualerex.MassScheduling.Scheduling
         private void btnPrintReport_Click(object sender, EventArgs e)
         {
             string messageToShow;
+            if (this.ugPatientScreeningGroupList.ActiveRow == null || this.ugPatientScreeningGroupList.ActiveRow is UltraGridFilterRow)
+                return;
             DataRow row = ((this.ugPatientScreeningGroupList.ActiveRow.ListObject as DataRowView).Row);
             if (row["SPS_ID"] != DBNull.Value)
             {
@@ -276,6 +280,8 @@ namespace Qualerex.MassScheduling.Scheduling
 
         private void btnRemoveFromGroup_Click(object sender, EventArgs e)
         {
+            if (this.ugPatientScreeningGroupList.ActiveRow == null || this.ugPatientScreeningGroupList.ActiveRow is UltraGridFilterRow)
+                return;
             DataRow row = ((this.ugPatientScreeningGroupList.ActiveRow.ListObject as DataRowView).Row);
             
             decimal mm_screen_group_key = (decimal)row["mm_screen_group_key"];
@@ -286,16 +292,22 @@ namespace Qualerex.MassScheduling.Scheduling
                 return;
             }
 
-            String msg = "Are you sure you want to remove the patient from {0} screening group?";
-            msg = string.Format(GUIIntercept.ApplyTranslation(msg), row["NAME"]);
-            DialogResult result = MessageBoxCS.Show(msg, GUIIntercept.ApplyTranslation("Remove Patient"), MessageBoxButtons.YesNo,false);
-            //if yes then remove patient from group
-            if (result == DialogResult.Yes)
+            try
             {
-                Presenter.RemovePatientFromScreeningGroup(argFindPatientEventArgs.PatientKey, mm_screen_group_key);
-                RefreshData();
+                String msg = "Are you sure you want to remove the patient from {0} screening group?";
+                msg = string.Format(GUIIntercept.ApplyTranslation(msg), row["NAME"]);
+                DialogResult result = MessageBoxCS.Show(msg, GUIIntercept.ApplyTranslation("Remove Patient"), MessageBoxButtons.YesNo,false);
+                //if yes then remove patient from group
+                if (result == DialogResult.Yes)
+                {
+                    Presenter.RemovePatientFromScreeningGroup(argFindPatientEventArgs.PatientKey, mm_screen_group_key);
+                    RefreshData();
+                }
             }
-            Presenter.AdminGroupsService.UnLockMassSchedulingGroup(mm_screen_group_key, Presenter.AdminGroupsService.UserID);
+            finally
+            {
+                Presenter.AdminGroupsService.UnLockMassSchedulingGroup(mm_screen_group_key, Presenter.AdminGroupsService.UserID);
+            }
         }
         private void btnEditPatient_Click(object sender, EventArgs e)
         {
@@ -309,7 +321,7 @@ namespace Qualerex.MassScheduling.Scheduling
                 SchedulingWorkItem.Logger.Debug(string.Format("SinglePatientSchedulingView_VisibleChanged"));
 
             //No need refresh on element deactivated nor closed
-            if (parentElement.IsElementClosing || !parentElement.IsElementActivated)
+            if (parentElement == null || parentElement.IsElementClosing || !parentElement.IsElementActivated)
                 return;
 
             RefreshData();
