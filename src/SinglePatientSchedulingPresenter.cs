@@ -124,18 +124,15 @@ namespace Qualerex.MassScheduling.Scheduling
 
         public bool OpenUnscheduledTab(decimal dPersonKey, decimal dScreeningGroupKey, string sScreeningGroupName)
         {
-            decimal sgKey = dScreeningGroupKey;
             string userId = AdminGroupsService.UserID;
-            if(AdminGroupsService.LockMassSchedulingGroup(sgKey, userId))
+            if(AdminGroupsService.LockMassSchedulingGroup(dScreeningGroupKey, userId))
             {
-                decimal count = 1;
-
                 ScreeningGroupEventArgs eventArgs = new ScreeningGroupEventArgs()
                 {
-                    ScreeningGroupId = sgKey,
+                    ScreeningGroupId = dScreeningGroupKey,
                     ScreeningGroupName = sScreeningGroupName,
                     UserID = userId,
-                    PatientsCount = count,
+                    PatientsCount = 1,
                     PersonKey = dPersonKey
                 };
 

@@ -44,9 +44,9 @@ namespace Qualerex.MassScheduling.Scheduling
             btnAddToGroup.Text = GUIIntercept.ApplyTranslation("Add To Group");
             btnEditPatient.Text = GUIIntercept.ApplyTranslation("Edit Patient");
             btnPrintCallInLetter.Text = GUIIntercept.ApplyTranslation("Print Call-in Letter");
-            btnPrintReport.Text = GUIIntercept.ApplyTranslation("Print Report"); ;
-            btnRemoveFromGroup.Text = GUIIntercept.ApplyTranslation("Remove From Group"); ;
-            btnClose.Text = GUIIntercept.ApplyTranslation("Close"); ;
+            btnPrintReport.Text = GUIIntercept.ApplyTranslation("Print Report");
+            btnRemoveFromGroup.Text = GUIIntercept.ApplyTranslation("Remove From Group");
+            btnClose.Text = GUIIntercept.ApplyTranslation("Close");
             this.btnPrintCallInLetter.Enabled = false;
             this.btnPrintReport.Enabled = false;
             this.btnRemoveFromGroup.Enabled = false;
@@ -57,13 +57,13 @@ namespace Qualerex.MassScheduling.Scheduling
             EventHelper.RegisterEvent(this, "VisibleChanged", new EventHandler(this.SinglePatientSchedulingView_VisibleChanged));
 
             ToolStripMenuItem PrintCallinLetterMenuItem = new ToolStripMenuItem(GUIIntercept.ApplyTranslation("Print Call-in Letter"));
-            PrintCallinLetterMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.L | System.Windows.Forms.Keys.Control)));
+            PrintCallinLetterMenuItem.ShortcutKeys = Keys.L | Keys.Control;
             PrintCallinLetterMenuItem.Name = ContexMenuItems.PrintCallinLetter.ToString();
             PrintCallinLetterMenuItem.Click += new System.EventHandler(this.btnPrintCallInLetter_Click);
             this.ugPatientScreeningGroupList.ContextMenuStrip.Items.Insert(0, PrintCallinLetterMenuItem);
 
             ToolStripMenuItem PrintReportMenuItem = new ToolStripMenuItem(GUIIntercept.ApplyTranslation("Print Report"));
-            PrintReportMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.P | System.Windows.Forms.Keys.Control)));
+            PrintReportMenuItem.ShortcutKeys = Keys.P | Keys.Control;
             PrintReportMenuItem.Name = ContexMenuItems.PrintReport.ToString();
             PrintReportMenuItem.Click += new System.EventHandler(this.btnPrintReport_Click);
             this.ugPatientScreeningGroupList.ContextMenuStrip.Items.Insert(1, PrintReportMenuItem);
@@ -71,13 +71,13 @@ namespace Qualerex.MassScheduling.Scheduling
             this.ugPatientScreeningGroupList.ContextMenuStrip.Items.Insert(2, new ToolStripSeparator());
 
             ToolStripMenuItem AddToGroupMenuItem = new ToolStripMenuItem(GUIIntercept.ApplyTranslation("Add To Group"));
-            AddToGroupMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.A | System.Windows.Forms.Keys.Control)));
+            AddToGroupMenuItem.ShortcutKeys = Keys.A | Keys.Control;
             AddToGroupMenuItem.Name = ContexMenuItems.AddToGroup.ToString();
             AddToGroupMenuItem.Click += new System.EventHandler(this.btnAddToGroup_Click);
             this.ugPatientScreeningGroupList.ContextMenuStrip.Items.Insert(3, AddToGroupMenuItem);
 
             ToolStripMenuItem RemoveFromGroupMenuItem = new ToolStripMenuItem(GUIIntercept.ApplyTranslation("Remove From Group"));
-            RemoveFromGroupMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.R | System.Windows.Forms.Keys.Control)));
+            RemoveFromGroupMenuItem.ShortcutKeys = Keys.R | Keys.Control;
             RemoveFromGroupMenuItem.Name = ContexMenuItems.RemoveFromGroup.ToString();
             RemoveFromGroupMenuItem.Click += new System.EventHandler(this.btnRemoveFromGroup_Click);
             this.ugPatientScreeningGroupList.ContextMenuStrip.Items.Insert(4, RemoveFromGroupMenuItem);
@@ -85,7 +85,7 @@ namespace Qualerex.MassScheduling.Scheduling
             this.ugPatientScreeningGroupList.ContextMenuStrip.Items.Insert(5, new ToolStripSeparator());
 
             ToolStripMenuItem EditPatientMenuItem = new ToolStripMenuItem(GUIIntercept.ApplyTranslation("Edit Patient"));
-            EditPatientMenuItem.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.E | System.Windows.Forms.Keys.Control)));
+            EditPatientMenuItem.ShortcutKeys = Keys.E | Keys.Control;
             EditPatientMenuItem.Name = "Edit Patient";
             EditPatientMenuItem.Click += new System.EventHandler(this.btnEditPatient_Click);
             this.ugPatientScreeningGroupList.ContextMenuStrip.Items.Insert(6, EditPatientMenuItem);
@@ -318,7 +318,7 @@ namespace Qualerex.MassScheduling.Scheduling
         private void SinglePatientSchedulingView_VisibleChanged(object sender, EventArgs e)
         {
             if (SchedulingWorkItem.Logger.IsDebugEnabled)
-                SchedulingWorkItem.Logger.Debug(string.Format("SinglePatientSchedulingView_VisibleChanged"));
+                SchedulingWorkItem.Logger.Debug("SinglePatientSchedulingView_VisibleChanged");
 
             //No need refresh on element deactivated nor closed
             if (parentElement == null || parentElement.IsElementClosing || !parentElement.IsElementActivated)
@@ -330,7 +330,7 @@ namespace Qualerex.MassScheduling.Scheduling
         public void RefreshData()
         {
             if (SchedulingWorkItem.Logger.IsDebugEnabled)
-                SchedulingWorkItem.Logger.Debug(string.Format("SinglePatientSchedulingView_RefreshData"));
+                SchedulingWorkItem.Logger.Debug("SinglePatientSchedulingView_RefreshData");
 
             RefreshList();
         }

@@ -101,11 +101,11 @@ namespace Qualerex.MassScheduling.Scheduling
 
             ugPatientList.ContextMenuStrip = new ContextMenuStrip();
             ToolStripMenuItem tsmiCheckAll = new ToolStripMenuItem(Velneto.RISr2.r2Common.ControlIntercept.GUIIntercept.ApplyTranslation("Check All"));
-            tsmiCheckAll.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.A | System.Windows.Forms.Keys.Control)));
+            tsmiCheckAll.ShortcutKeys = Keys.A | Keys.Control;
             tsmiCheckAll.Click += new EventHandler(tsmiCheckAll_Click);
             ugPatientList.ContextMenuStrip.Items.Insert(0, tsmiCheckAll);
             ToolStripMenuItem tsmiUncheckAll = new ToolStripMenuItem(Velneto.RISr2.r2Common.ControlIntercept.GUIIntercept.ApplyTranslation("Uncheck All"));
-            tsmiUncheckAll.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.U | System.Windows.Forms.Keys.Control)));
+            tsmiUncheckAll.ShortcutKeys = Keys.U | Keys.Control;
             tsmiUncheckAll.Click += new EventHandler(tsmiUncheckAll_Click);
             ugPatientList.ContextMenuStrip.Items.Insert(1, tsmiUncheckAll);
             ugPatientList.ContextMenuStrip.Items.Insert(2, new System.Windows.Forms.ToolStripSeparator());
@@ -117,7 +117,7 @@ namespace Qualerex.MassScheduling.Scheduling
             ugPatientList.ContextMenuStrip.Items.Insert(4, tsmiUnCheckSelected);
             ugPatientList.ContextMenuStrip.Items.Insert(5, new System.Windows.Forms.ToolStripSeparator());
             ToolStripMenuItem tsmiEditPatient = new ToolStripMenuItem(Velneto.RISr2.r2Common.ControlIntercept.GUIIntercept.ApplyTranslation("Edit Patient"));
-            tsmiEditPatient.ShortcutKeys = ((System.Windows.Forms.Keys)((System.Windows.Forms.Keys.E | System.Windows.Forms.Keys.Control)));
+            tsmiEditPatient.ShortcutKeys = Keys.E | Keys.Control;
             tsmiEditPatient.Click += new EventHandler(tsmiEditPatient_Click);
             ugPatientList.ContextMenuStrip.Items.Insert(6, tsmiEditPatient);
             ToolStripMenuItem tsmiRemovePatientFromGroup = new ToolStripMenuItem(Velneto.RISr2.r2Common.ControlIntercept.GUIIntercept.ApplyTranslation("Remove Patient From Group"));
@@ -487,7 +487,7 @@ namespace Qualerex.MassScheduling.Scheduling
                     return;
                 }
                 if (SchedulingWorkItem.Logger.IsDebugEnabled)
-                    SchedulingWorkItem.Logger.Debug(string.Format("UnscheduledView_VisibleChanged"));
+                    SchedulingWorkItem.Logger.Debug("UnscheduledView_VisibleChanged");
                 RefreshData(false);
             }
         }
@@ -848,8 +848,7 @@ namespace Qualerex.MassScheduling.Scheduling
         private void ScheduledSelected_WorkerThread(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
             ScheduleSelectedArguments sArgs = (ScheduleSelectedArguments)e.Argument;
-            decimal dScheduledCount = Presenter.ScheduleSelected(sArgs.wdPatientKeyList, sArgs.wdModalityList, sArgs.dSpsCodeKey, sArgs.dtSchedStart, sArgs.dtSchedEnd);
-            sArgs.dScheduledCount = dScheduledCount;
+            sArgs.dScheduledCount = Presenter.ScheduleSelected(sArgs.wdPatientKeyList, sArgs.wdModalityList, sArgs.dSpsCodeKey, sArgs.dtSchedStart, sArgs.dtSchedEnd);
             e.Result = sArgs;
         }
         private void ScheduledSelected_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
@@ -876,7 +875,7 @@ namespace Qualerex.MassScheduling.Scheduling
         
         public void NothingScheduled(object sender, Velneto.RISr2.r2Common.ProgressBarClosedEventArgs e)
         {
-            DialogResult res = Velneto.RISr2.r2Common.Controls.MessageBoxCS.Show("The requested search yielded no results. Try to change your search criteria.", "Scheduling Search Results");
+            Velneto.RISr2.r2Common.Controls.MessageBoxCS.Show("The requested search yielded no results. Try to change your search criteria.", "Scheduling Search Results");
         }
 
         public void ScheduledSelectedFailed(object sender, Velneto.RISr2.r2Common.ProgressBarClosedEventArgs e)
@@ -911,10 +910,7 @@ namespace Qualerex.MassScheduling.Scheduling
 
         private void SaveMammoMassSearchResults_WorkerThread(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            decimal dScheduledCount = (decimal)e.Argument;
-            decimal[] result = null; 
-            result = Presenter.SaveMammoMassSearchResults();
-            e.Result = result;
+            e.Result = Presenter.SaveMammoMassSearchResults();
         }
         private void SaveMammoMassSearchResults_RunWorkerCompleted(object sender, System.ComponentModel.RunWorkerCompletedEventArgs e)
         {
@@ -1012,7 +1008,7 @@ namespace Qualerex.MassScheduling.Scheduling
         public void RefreshData(bool bSinglePatientAddedToExistingView)
         {
             if (SchedulingWorkItem.Logger.IsDebugEnabled)
-                SchedulingWorkItem.Logger.Debug(string.Format("UnscheduledView_RefreshData"));
+                SchedulingWorkItem.Logger.Debug("UnscheduledView_RefreshData");
 
             PatientDetail ptd = new PatientDetail();
             DataRow[] UnscheduledPatients = Presenter.GetSelectedPatients();
@@ -1042,7 +1038,6 @@ namespace Qualerex.MassScheduling.Scheduling
 
         public ISmartPartInfo GetSmartPartInfo(Type smartPartInfoType)
         {
-            ISmartPartInfoProvider isp = this;
             return infoProvider.GetSmartPartInfo(smartPartInfoType);
         }
 
@@ -1081,7 +1076,6 @@ namespace Qualerex.MassScheduling.Scheduling
                 Modality mod = new Modality();
                 CheckedModalities_PK_temp.Add((decimal)row[mod.MODALITY.MODALITY_KEYColumn.ColumnName]);
             }
-            DataRow[] CheckedPatients = Presenter.UnscheduledPatients.Select("Checked = " + true.ToString());
             List<string> CheckedModalities_PK = CheckedModalities_PK_temp.ConvertAll<string>(x => x.ToString());
             if (Presenter.OpenModalityAvailabilityViewer(CheckedModalities_PK, (decimal)cboSPS.SelectedValue))
             {

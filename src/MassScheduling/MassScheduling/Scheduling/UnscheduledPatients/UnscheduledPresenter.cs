@@ -251,7 +251,6 @@ namespace Qualerex.MassScheduling.Scheduling
 
         public void GetModalitiesData(decimal SPSCode)
         {
-            DataRow[] SelectedPatients = this.GetSelectedPatients();
             dtModalities = DataService.getModalitiesData(SPSCode);
         }
         #endregion Get Data
@@ -392,7 +391,7 @@ namespace Qualerex.MassScheduling.Scheduling
             }
             //Update Selected Start Date:
             this.dtSelectedStartDate = dtSelectedStartDate;
-            this.dtSelectedEndDate = dtSelectedStartDate.AddMinutes((double)(double)dDurarion);
+            this.dtSelectedEndDate = dtSelectedStartDate.AddMinutes((double)dDurarion);
         }
 
         #endregion MammoSchedule
@@ -433,7 +432,7 @@ namespace Qualerex.MassScheduling.Scheduling
                 {
                     SPSCodes key = new SPSCodes();
                     DataRow[] foundRows = dt.Select(key.SPS_CODE.SPS_CODE_KEYColumn.ColumnName + " = " + selectedSPSCode.ToString());
-                    if (foundRows.ToArray().Count() > 0)
+                    if (foundRows.Count() > 0)
                     {
                         return selectedSPSCode;
                     }
