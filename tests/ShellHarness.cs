@@ -104,10 +104,10 @@ namespace MassScheduling.Scheduling.Tests
             {
                 if (!form.Visible || !form.Modal)
                     continue;
-                FieldInfo text = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                if (text != null)
+                FieldInfo textField = form.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
+                if (textField != null)
                 {
-                    Messages.Add((string)text.GetValue(form));
+                    Messages.Add((string)textField.GetValue(form));
                     bool bYesNo = form.Controls.Cast<Control>().Any(c => c.Text == "Yes");
                     form.DialogResult = Answers.Count > 0 ? Answers.Dequeue() : (bYesNo ? DialogResult.Yes : DialogResult.OK);
                 }

@@ -178,9 +178,8 @@ namespace Infragistics.Win.UltraWinDock
             AutoHideControl flyOut = FlyOutControl;
             UnpinnedTabArea tabs = TabArea(pane);
             Size size = pane.DockingArea.Size;
-            Size host = HostControl.ClientSize;
             pane.Window.Parent = flyOut;
-            flyOut.Bounds = new Rectangle(tabs.Dock == DockStyle.Left ? tabs.Right : tabs.Left - size.Width, 0, size.Width, host.Height);
+            flyOut.Bounds = new Rectangle(tabs.Dock == DockStyle.Left ? tabs.Right : tabs.Left - size.Width, 0, size.Width, HostControl.ClientSize.Height);
             flyOut.Visible = true;
             flyOut.BringToFront();
             pane.flownOut = true;
