@@ -94,7 +94,7 @@ namespace Qualerex.MassScheduling.Scheduling
 
         }
 
-		public string PrintReprt(decimal dPersonKey, decimal dSPSId)
+		public string PrintReport(decimal dPersonKey, decimal dSPSId)
         {
             string sReturn = string.Empty;
 			DataSetContainer dsPatient = RISDataStore.getInstance().getSPSDetails(dSPSId);
@@ -145,7 +145,7 @@ namespace Qualerex.MassScheduling.Scheduling
             }
         }
 
-        public void EditPAtient(decimal dPersonKey)
+        public void EditPatient(decimal dPersonKey)
         {
               FindPatientEventArgs e = new FindPatientEventArgs();
               e.PatientKey = dPersonKey;

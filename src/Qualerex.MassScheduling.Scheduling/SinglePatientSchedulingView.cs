@@ -252,7 +252,7 @@ namespace Qualerex.MassScheduling.Scheduling
             if (row["SPS_ID"] != DBNull.Value)
             {
                 decimal spsId = (decimal)row["SPS_ID"];
-                messageToShow = Presenter.PrintReprt(argFindPatientEventArgs.PatientKey, spsId);
+                messageToShow = Presenter.PrintReport(argFindPatientEventArgs.PatientKey, spsId);
             }
             else
             {
@@ -311,7 +311,7 @@ namespace Qualerex.MassScheduling.Scheduling
         }
         private void btnEditPatient_Click(object sender, EventArgs e)
         {
-            Presenter.EditPAtient(argFindPatientEventArgs.PatientKey);
+            Presenter.EditPatient(argFindPatientEventArgs.PatientKey);
 
         }
 

@@ -309,7 +309,7 @@ namespace Qualerex.MassScheduling.Scheduling
                     decimal PatientPersonKey = (decimal)rowPatient.Cells["PATIENT_PERSON_KEY"].Value;
                     Presenter.RemovePatientFromGroup(PatientPersonKey);
                     RefreshData();
-                    DistribureControlInit();
+                    DistributeControlInit();
                     DistributeControlCheckChanged();
                 }
             }
@@ -415,7 +415,7 @@ namespace Qualerex.MassScheduling.Scheduling
                 {
                     parentElement.ElementActivatedAction += RefreshData;
                 }
-                DistribureControlInit();
+                DistributeControlInit();
                 Presenter.CheckIfAnyModalityChecked();
                 AfterSelectedPatientsChanged();
             }
@@ -492,7 +492,7 @@ namespace Qualerex.MassScheduling.Scheduling
             }
         }
 
-        private void DistribureControlInit()
+        private void DistributeControlInit()
         {
             PatientDetail ptd = new PatientDetail();
             DataTable Unsched = Presenter.UnscheduledPatients;
@@ -670,14 +670,14 @@ namespace Qualerex.MassScheduling.Scheduling
                 PopulateModalityGrid((decimal)cboSPS.SelectedValue);
                 Presenter.getDurationBySPS((decimal)cboSPS.SelectedValue);
                 UnscheduledPresenterSource.ResetBindings(false);
-                UpdateTimeslotsGridDurarion();
+                UpdateTimeslotsGridDuration();
                 toolTips.AddToolTip(cboSPS, "Study", cboSPS.Text, true, false);
             }
         }
         
-        private void UpdateTimeslotsGridDurarion()
+        private void UpdateTimeslotsGridDuration()
         {
-            Presenter.UpdateTimeslotsGridDurarion();
+            Presenter.UpdateTimeslotsGridDuration();
         }
 
 
@@ -965,7 +965,7 @@ namespace Qualerex.MassScheduling.Scheduling
 
             }
             RefreshData();
-            DistribureControlInit();
+            DistributeControlInit();
             DistributeControlCheckChanged();
             Velneto.RISr2.r2Common.Controls.MessageBoxCS.Show(strMsg, false);
 
@@ -1022,7 +1022,7 @@ namespace Qualerex.MassScheduling.Scheduling
 
             if (bSinglePatientAddedToExistingView && argScreeningGroupEventArgs.PersonKey != 0)
             {
-                DistribureControlInit();
+                DistributeControlInit();
                 Presenter.CheckSelectedPatient(argScreeningGroupEventArgs.PersonKey);
             }
             else

@@ -27,7 +27,7 @@ namespace Qualerex.MassScheduling.Scheduling
         private DataTable dtProcedures;
         private DataTable dtModalities;
         private MAMMO_DEFAULT_TIMESLOTDataTable dtDefaultTimeslots;
-        private decimal dDurarion;//hold the total calculated duration of the selected SPS Code
+        private decimal dDuration;//hold the total calculated duration of the selected SPS Code
         private decimal dSPSCode;
         private decimal dMMScreenGroupKey;
         private DateTime dtSelectedStartDate;
@@ -87,12 +87,12 @@ namespace Qualerex.MassScheduling.Scheduling
 
         public decimal Duration
         {
-            get { return dDurarion; }//read-only
+            get { return dDuration; }//read-only
             private set
             {
-                if (value != dDurarion)
+                if (value != dDuration)
                 {
-                    dDurarion = value;
+                    dDuration = value;
                     FirePropertyChanged("Duration");
                 }
             }
@@ -272,7 +272,7 @@ namespace Qualerex.MassScheduling.Scheduling
             Duration = DataService.getDurationBySPS(SPSCode);
         }
 
-        public void UpdateTimeslotsGridDurarion()
+        public void UpdateTimeslotsGridDuration()
         {
             foreach (MAMMO_DEFAULT_TIMESLOTRow DefTimeslotRow in dtDefaultTimeslots.Rows)
             {
@@ -391,32 +391,32 @@ namespace Qualerex.MassScheduling.Scheduling
             }
             //Update Selected Start Date:
             this.dtSelectedStartDate = dtSelectedStartDate;
-            this.dtSelectedEndDate = dtSelectedStartDate.AddMinutes((double)dDurarion);
+            this.dtSelectedEndDate = dtSelectedStartDate.AddMinutes((double)dDuration);
         }
 
         #endregion MammoSchedule
 
-        #region Pateint Edit
+        #region Patient Edit
 
         public void EditPatient(decimal dPersonKey)
         {
-            //Call to Pateint Edit VIEW here
+            //Call to Patient Edit VIEW here
             FindPatientEventArgs args = new FindPatientEventArgs();
             args.PatientKey = dPersonKey;
 
             CustomCommandHelper.Execute(ParentWorkItem.RootWorkItem.Commands["OpenEditPatientFormCommand"], args);
         }
 
-        #endregion Pateint Edit
+        #endregion Patient Edit
 
-        #region Remove Pateint
+        #region Remove Patient
 
         public void RemovePatientFromGroup(decimal dPersonKey)
         {
             DataService.RemovePatientFromScreeningGroup(dPersonKey, this.dMMScreenGroupKey);
         }
 
-        #endregion Remove Pateint
+        #endregion Remove Patient
 
         public decimal HandleSingleUserSelection()
         {
